@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Lazer_beh : MonoBehaviour
+{
+	public static int score;
+}
