@@ -29,7 +29,7 @@ public class SpawnPoint_beh : MonoBehaviour
 		StopSpawner();
 		
 		spawnInterval -= changeRate;
-		if(!(spawnInterval >= 0.2f)) 
+		if(spawnInterval < 0.2f) 
 			spawnInterval = 0.2f;
 		
 		StartSpawner();
