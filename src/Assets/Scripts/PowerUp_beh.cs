@@ -28,7 +28,7 @@ public class PowerUp_beh : MonoBehaviour
 	  		else{
 	  			yield return new WaitForSeconds(Random.Range(15f,60f));
 					Vector3 pos1 = new Vector3(Random.Range(-19,19),0,Random.Range(-19,19));       
-	  		 	Instantiate(puList[Random.Range(0,(puList.Length))],pos1,Quaternion.identity); 
+	  		 	Instantiate(puList[Random.Range(0,puList.Length)],pos1,Quaternion.identity); 
 	  		 	Awake();
   		}
   		yield return null;
